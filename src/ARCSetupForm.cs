@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Un4seen.BassAsio;
 using Un4seen.Bass;
 using DShowNET.Helper;
 using MediaPortal.GUI.Library;
@@ -94,7 +93,7 @@ namespace AudioRendererChanger
           {
             pref = true;
           }
-          conf.SetValue("BassRenderer " + cofnum, "BassUpmix", pref);
+          conf.SetValueAsBool("BassRenderer " + cofnum, "BassUpmix", pref);
         }
         conf.SetValueAsBool("RendererChange", "DVD", chkDVD.Checked);
         conf.SetValueAsBool("RendererChange", "TV", chkTV.Checked);

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MediaPortal.GUI.Library;
-using MediaPortal.Ripper;
 using Action = MediaPortal.GUI.Library.Action;
 
 namespace AudioRendererChanger

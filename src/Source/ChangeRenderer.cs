@@ -8,12 +8,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using MediaPortal.Configuration;
 using MediaPortal.Profile;
-using MediaPortal.SubtitlePlugins;
 using MediaPortal.GUI.Library;
 using MediaPortal.Player;
 using Logs;
 using DirectShowLib;
-using MediaPortal.InputDevices;
 using DShowNET.Helper;
 
 #endregion
