@@ -50,7 +50,9 @@ namespace MediaPortal.Profile
 
         public void SetValue(string section, string entry, object objValue)
         {
-            Entry(section, entry, true).InnerText = objValue.ToString();
+            XmlElement node = Entry(section, entry, true);
+            node.InnerText = objValue.ToString();
+            node.IsEmpty = node.InnerText == "";
             changed = true;
         }
 
