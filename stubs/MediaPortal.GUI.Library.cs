@@ -77,12 +77,10 @@ namespace MediaPortal.GUI.Library
         public GUIMessage(MessageType message, int targetWindowId, int senderControlId, int targetControlId, int param1, int param2, object obj)
         {
             Message = message;
-            TargetWindowId = targetWindowId;
             TargetControlId = targetControlId;
         }
 
         public MessageType Message { get; private set; }
-        public int TargetWindowId { get; private set; }
         public int TargetControlId { get; private set; }
         public string Label { get; set; }
     }

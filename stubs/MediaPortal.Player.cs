@@ -15,7 +15,7 @@ namespace MediaPortal.Player
     public class VideoPlayer : IPlayer
     {
         public bool Playing { get; set; }
-        public int CurrentAudioStream { get; set; }
+        public int CurrentAudioStream { get; }
     }
 
     public class BDPlayer : VideoPlayer
