@@ -1,6 +1,7 @@
 // The example host: does MediaPortal's part for the plugin, and no more.
 //   Example <folder>         starts the plugin and hands it one input a line of standard input:
-//                            "key <c>", "action <n>", "play tv|video|dvd|bluray|music", "stop"
+//                            "key <c>", "action <n>", "play tv|video|dvd|bluray|music", "stop",
+//                            "wait <ms>" (time passes, as MediaPortal runs on between inputs)
 //   Example <folder> setup   opens the plugin's setup dialog, as MediaPortal's configuration does
 // <folder> holds MediaPortal.xml and AudioChanger.xml, and gets AudioRendererChanger.log.
 using System;
@@ -52,6 +53,9 @@ namespace Example
                         break;
                     case "stop":
                         Stop();
+                        break;
+                    case "wait":
+                        System.Threading.Thread.Sleep(int.Parse(value));
                         break;
                     case "":
                         break;

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using MediaPortal.GUI.Library;
 using Xunit;
@@ -20,6 +19,14 @@ namespace AudioRendererChanger.Tests
             var agreeing = new PluginHost(Renderers(), AllOn("R2"));
             agreeing.Run();
             Assert.Equal(new[] { "R2", "R2", "R2", "R2" }, agreeing.AudioRenderers());
+
+            var dvdOnly = new PluginHost(Renderers("StoreConfig/TV=no", "StoreConfig/Bluray=no", "StoreConfig/Videos=no"), AllOn("R1", "dvdplayer/audiorenderer=R2"));
+            dvdOnly.Run();
+            Assert.Equal(new[] { "R1", "R1", "R2", "R1" }, dvdOnly.AudioRenderers());
+
+            var dvdAndVideo = new PluginHost(Renderers("StoreConfig/TV=no", "StoreConfig/Bluray=no"), AllOn("R1", "dvdplayer/audiorenderer=R2", "movieplayer/audiorenderer=R2"));
+            dvdAndVideo.Run();
+            Assert.Equal(new[] { "R1", "R2", "R2", "R1" }, dvdAndVideo.AudioRenderers());
         }
 
         [Fact]
@@ -46,10 +53,19 @@ namespace AudioRendererChanger.Tests
         }
 
         [Fact]
+        public void Hotkey_ChangesNothingWithEmptyLists()
+        {
+            var host = new PluginHost(new string[0], "audioplayer/playerId=0", "mytv/audiorenderer=R1");
+            host.Run("key k");
+            Assert.Equal("R1", host.MediaPortal("mytv", "audiorenderer"));
+            Assert.Null(host.MediaPortal("audioplayer", "sounddevice"));
+        }
+
+        [Fact]
         public void Action_ChangesTheRendererInsteadOfTheKey()
         {
             var host = new PluginHost(Renderers("General/ChangeDSKey=no", "Gereral/Action=141"), AllOn("R1"));
-            Assert.Equal(new[] { "R2", "" }, Osd(host.Run("key k", "action 141")));
+            Assert.Equal(new[] { "R2", "" }, Osd(host.Run("key k", "action 141", "wait 200")));
             Assert.Equal(new[] { "R2", "R2", "R2", "R2" }, host.AudioRenderers());
         }
 
@@ -64,7 +80,7 @@ namespace AudioRendererChanger.Tests
                 "BassRenderer 1/BassRenderer=Default Sound Device", "BassRenderer 2/BassRenderer=Headphones",
                 "BassRenderer 2/BassUpmix=yes", "BassRenderer 2/BassRegkey=" + Path.Combine(host.Folder, "bass.reg")));
 
-            string output = host.Run("play music", input);
+            string output = host.Run("play music", input, "wait 200");
 
             Assert.Contains("BASS: stream 1 moved from Speakers to Headphones", output);
             Assert.Equal(new[] { "Headphones", "" }, Osd(output));
@@ -74,6 +90,17 @@ namespace AudioRendererChanger.Tests
                 Assert.Equal("yes", host.MediaPortal("audioplayer", upmix));
             }
             Assert.Equal(host.Read("bass.reg"), host.Read("registry.reg"));
+        }
+
+        [Fact]
+        public void Bass_MovesOnFromAnUnlistedDeviceWhenBassIsNotStored()
+        {
+            var host = new PluginHost(Renderers("StoreConfig/Bass=no", "General/BassCount=2", "BassRenderer 1/BassRenderer=Headphones",
+                "BassRenderer 2/BassRenderer=HDMI Output"), "audioplayer/playerId=0", "audioplayer/sounddevice=USB Headset");
+            string output = host.Run("play music", "key j", "key j");
+            Assert.Contains("BASS: stream 1 moved from Speakers to Headphones", output);
+            Assert.Contains("BASS: stream 1 moved from Headphones to HDMI Output", output);
+            Assert.Equal("USB Headset", host.MediaPortal("audioplayer", "sounddevice"));
         }
 
         [Fact]
@@ -99,15 +126,29 @@ namespace AudioRendererChanger.Tests
             host.Run("key k", "key k");
             Assert.Equal("", host.Read("registry.reg"));
             Assert.Contains("missing.reg does not exist!", host.Read("AudioRendererChanger.log"));
+
+            host.Write("AudioChanger.xml", Renderers("RendererChange/TV=no", "Renderer 2/Regkey=" + Path.Combine(host.Folder, "r2.reg")));
+            host.Write("MediaPortal.xml", AllOn("R1"));
+            host.Run("key k");
+            Assert.Equal(host.Read("r2.reg"), host.Read("registry.reg"));
+
+            host.Write("r1.reg", "HKEY/r1=1");
+            host.Write("AudioChanger.xml", Renderers("StoreConfig/Bluray=no", "Renderer 1/Regkey=" + Path.Combine(host.Folder, "r1.reg")));
+            host.Write("MediaPortal.xml", AllOn("R1", "bdplayer/audiorenderer=R4"));
+            File.Delete(Path.Combine(host.Folder, "registry.reg"));
+            host.Run("key k");
+            Assert.Equal(host.Read("r1.reg"), host.Read("registry.reg"));
         }
 
         [Fact]
         public void Osd_ShowsTheNewRendererUntilTheTimeout()
         {
             var host = new PluginHost(Renderers("General/OSDTimeout=1500"), AllOn("R1"));
-            var clock = Stopwatch.StartNew();
-            Assert.Equal(new[] { "R2", "" }, Osd(host.Run("key k")));
-            Assert.True(clock.ElapsedMilliseconds >= 1500);
+            Assert.Equal(new[] { "R2", "R3", "" }, Osd(host.Run("key k", "wait 500", "key k", "wait 2500")));
+
+            host.Write("AudioChanger.xml", Renderers("RendererChange/TV=no"));
+            host.Write("MediaPortal.xml", AllOn("R1"));
+            Assert.Equal(new[] { "R2", "" }, Osd(host.Run("key k", "wait 200")));
 
             host.Write("AudioChanger.xml", Renderers("General/ShowOSD=no"));
             Assert.Empty(Osd(host.Run("key k")));

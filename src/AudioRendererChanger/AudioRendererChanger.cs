@@ -107,6 +107,7 @@ namespace AudioRendererChanger
         int ShowOSDTimeout;
 
         WindowFunctions GUIHandler;
+        System.Threading.Timer OSDTimer;
 
 
         #endregion Variables
@@ -120,8 +121,7 @@ namespace AudioRendererChanger
             if (ShowOSD)
             {
                 GUIHandler.ShowOSD(TextToShow);
-                System.Threading.Thread.Sleep(ShowOSDTimeout);
-                GUIHandler.HideOSD();
+                OSDTimer.Change(ShowOSDTimeout, System.Threading.Timeout.Infinite);
             }
         }
 
@@ -132,8 +132,7 @@ namespace AudioRendererChanger
             if (ShowOSD)
             {
                 GUIHandler.ShowOSD(TextToShow);
-                System.Threading.Thread.Sleep(ShowOSDTimeout);
-                GUIHandler.HideOSD();
+                OSDTimer.Change(ShowOSDTimeout, System.Threading.Timeout.Infinite);
             }
 
         }
@@ -231,6 +230,7 @@ namespace AudioRendererChanger
             ShowOSDTimeout = ChangeRenderer.ShowOSDTimeout;
 
             GUIHandler = new WindowFunctions();
+            OSDTimer = new System.Threading.Timer(state => GUIHandler.HideOSD());
 
             // Register to the OnKeyPress function from MediaPortal
             GUIWindowManager.OnNewAction += new OnActionHandler(OnKeyPress);

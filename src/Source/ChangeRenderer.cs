@@ -217,7 +217,7 @@ namespace AudioRendererChanger
 
             #region Test output
 
-            if (configdvd == configtv == configbluray && !configvideo)
+            if (configdvd == configtv && configtv == configbluray && !configvideo)
             {
                 if (ActiveDVD != ActiveTV || ActiveBluray != ActiveTV || ActiveDVD != ActiveBluray)
                 {
@@ -227,7 +227,7 @@ namespace AudioRendererChanger
 
                 return 0;
             }
-            if (configdvd == configtv == configvideo && !configbluray)
+            if (configdvd == configtv && configtv == configvideo && !configbluray)
             {
                 if (ActiveDVD != ActiveTV || ActiveDVD != ActiveVideo || ActiveTV != ActiveVideo)
                 {
@@ -245,7 +245,7 @@ namespace AudioRendererChanger
                 }
                 return 0;
             }
-            if (configdvd == configvideo == configbluray && !configtv)
+            if (configdvd == configvideo && configvideo == configbluray && !configtv)
             {
                 if (ActiveDVD != ActiveVideo || ActiveVideo != ActiveBluray || ActiveBluray != ActiveDVD)
                 {
@@ -254,7 +254,7 @@ namespace AudioRendererChanger
                 }
                 return 0;
             }
-            if (configdvd == configvideo == configtv && !configbluray)
+            if (configdvd == configvideo && configvideo == configtv && !configbluray)
             {
                 if (ActiveDVD != ActiveVideo || ActiveDVD != ActiveTV || ActiveVideo != ActiveTV)
                 {
@@ -272,7 +272,7 @@ namespace AudioRendererChanger
                 }
                 return 0;
             }
-            if (configvideo == configtv == configbluray && !configdvd)
+            if (configvideo == configtv && configtv == configbluray && !configdvd)
             {
                 if (ActiveTV != ActiveBluray || ActiveTV != ActiveVideo || ActiveBluray != ActiveVideo)
                 {
@@ -281,7 +281,7 @@ namespace AudioRendererChanger
                 }
                 return 0;
             }
-            if (configvideo == configtv == configdvd && !configbluray)
+            if (configvideo == configtv && configtv == configdvd && !configbluray)
             {
                 if (ActiveDVD != ActiveTV || ActiveDVD !=  ActiveVideo || ActiveTV != ActiveVideo)
                 {
@@ -299,7 +299,7 @@ namespace AudioRendererChanger
                 }
                 return 0;
             }
-            if (configdvd == configtv == configvideo == configbluray)
+            if (configdvd == configtv && configtv == configvideo && configvideo == configbluray)
             {
                 if (ActiveDVD != ActiveTV || ActiveTV != ActiveVideo || ActiveDVD != ActiveVideo ||
                     ActiveDVD != ActiveBluray || ActiveTV != ActiveBluray || ActiveBluray != ActiveVideo)
@@ -346,6 +346,9 @@ namespace AudioRendererChanger
 
 		public static string ChangeRoutine()
 		{
+            if (NumberOfRenderers == 0)
+                return "";
+
             Log.WriteLog("-------------------------------------", LogLevel.Info);
             Log.WriteLog("-       Start Changing Routine      -", LogLevel.Info);
             Log.WriteLog("-------------------------------------", LogLevel.Info);
@@ -357,7 +360,7 @@ namespace AudioRendererChanger
            Log.WriteLog("MP Config Changed", LogLevel.Info);
 
            bool changekey = false;
-           if (regkey[ActiveIndex] != "" && regkey[ActiveIndex] != regkey[PrevIndex])
+           if (regkey[ActiveIndex] != "" && (PrevIndex < 0 || regkey[ActiveIndex] != regkey[PrevIndex]))
            {
                changekey = true;
                Log.WriteLog("Regkey will be loaded", LogLevel.Info);
@@ -388,7 +391,7 @@ namespace AudioRendererChanger
            Log.WriteLog("-      End of Changing Routine      -", LogLevel.Info);
            Log.WriteLog("-------------------------------------", LogLevel.Info);
 
-            return renderers[ActiveTV];
+            return renderers[ActiveIndex];
 		}
 
         public static void SetNewInizes()
@@ -396,7 +399,7 @@ namespace AudioRendererChanger
             if (setindvd)
             {
                 PrevDVD = ActiveDVD;
-                if (ActiveDVD >= NumberOfRenderers - 1)
+                if (ActiveDVD >= NumberOfRenderers - 1 || ActiveDVD < 0)
                 {
                     ActiveDVD = 0;
                 }
@@ -412,7 +415,7 @@ namespace AudioRendererChanger
             if (setintv)
             {
                 PrevTV = ActiveTV;
-                if (ActiveTV >= NumberOfRenderers-1)
+                if (ActiveTV >= NumberOfRenderers-1 || ActiveTV < 0)
                 {
                     ActiveTV = 0;
                 }
@@ -428,7 +431,7 @@ namespace AudioRendererChanger
             if (setinvideo)
             {
                 PrevVideo = ActiveVideo;
-                if (ActiveVideo >= NumberOfRenderers-1)
+                if (ActiveVideo >= NumberOfRenderers-1 || ActiveVideo < 0)
                 {
                     ActiveVideo = 0;
                 }
@@ -444,7 +447,7 @@ namespace AudioRendererChanger
             if (setinbluray)
             {
                 PrevBluray = ActiveBluray;
-                if (ActiveBluray >= NumberOfRenderers - 1)
+                if (ActiveBluray >= NumberOfRenderers - 1 || ActiveBluray < 0)
                 {
                     ActiveBluray = 0;
                 }
@@ -730,13 +733,13 @@ namespace AudioRendererChanger
         {
             if (regkey != null)
             {
-                if (regkey.Count > ActiveTV)
+                if (regkey.Count > ActiveIndex)
                 {
-                    if (regkey[ActiveTV] != "")
+                    if (regkey[ActiveIndex] != "")
                     {
-                        if (System.IO.File.Exists(regkey[ActiveTV]))
+                        if (System.IO.File.Exists(regkey[ActiveIndex]))
                         {
-                            string filename = regkey[ActiveTV];
+                            string filename = regkey[ActiveIndex];
                             filename = filename.Replace(@"\\", @"\");
 
                             Process regeditprocess = new Process();
@@ -751,7 +754,7 @@ namespace AudioRendererChanger
                             Log.WriteLog("regkey imported", LogLevel.Info);
                         }
                         else
-                            Log.WriteLog("Regfile " + regkey[ActiveTV].ToString() + " does not exist!", LogLevel.Error);
+                            Log.WriteLog("Regfile " + regkey[ActiveIndex].ToString() + " does not exist!", LogLevel.Error);
                     }
                     else
                         Log.WriteLog("No regkey for this renderer specified", LogLevel.Error);
@@ -806,15 +809,17 @@ namespace AudioRendererChanger
                 IMediaControl ic = tmpGraph as IMediaControl;
                 string codecname = "";
                 IBaseFilter codecfilter = null;
+                IBaseFilter foundfilter = null;
                 IBaseFilter rendererfilter = null;
 
                 for (int i = 0; i < updatecodec.Count; i++)
                 {
                     if (updatecodec[i] == null)
                         continue;
-                    if (tmpGraph.FindFilterByName(updatecodec[i].ToString(), out codecfilter) == 0)
+                    if (tmpGraph.FindFilterByName(updatecodec[i].ToString(), out foundfilter) == 0)
                     {
                         codecname = updatecodec[i].ToString();
+                        codecfilter = foundfilter;
                     }
                 }
 
@@ -858,7 +863,7 @@ namespace AudioRendererChanger
                 if (DelOutPin == null)
                     Log.WriteLog("Could not find Input pin of audio codec", LogLevel.Error);
                 DelTmpOutPin = null;
-                hr = DelOutPin.ConnectedTo(out DelTmpOutPin);
+                hr = DelOutPin == null ? -1 : DelOutPin.ConnectedTo(out DelTmpOutPin);
                 if (hr != 0)
                 {
                     Log.WriteLog("Output pin of Source not found!", LogLevel.Error);

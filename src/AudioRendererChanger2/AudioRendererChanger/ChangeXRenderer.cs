@@ -153,9 +153,13 @@ namespace AudioRendererChanger
       {
         Conf.Dispose();
       }
+      if (NumberOfRenderers == 0)
+      {
+        return "";
+      }
       SetNewIndex();
       ChangeMPConfig();
-      Boolean ChangeRegkeyBoolean = regkey[ActiveBass] != regkey[LastBass];
+      Boolean ChangeRegkeyBoolean = LastBass < 0 || regkey[ActiveBass] != regkey[LastBass];
       //Change Regkey if necessary
       if (regkey[ActiveBass] != "" && ChangeRegkeyBoolean == true)
       {
@@ -172,19 +176,16 @@ namespace AudioRendererChanger
     /// </summary>
     public static void SetNewIndex()
     {
-      if (configbass == true)
+      LastBass = ActiveBass;
+      if (ActiveBass >= NumberOfRenderers - 1 || ActiveBass < 0)
       {
-        LastBass = ActiveBass;
-        if (ActiveBass >= NumberOfRenderers - 1)
-        {
-          ActiveBass = 0;
-        }
-        else
-        {
-          ActiveBass += 1;
-        }
-        Logs.ErrorOutput.Error(102, LastBass.ToString(), ActiveBass.ToString());
+        ActiveBass = 0;
       }
+      else
+      {
+        ActiveBass += 1;
+      }
+      Logs.ErrorOutput.Error(102, LastBass.ToString(), ActiveBass.ToString());
     }
 
     /// <summary>
