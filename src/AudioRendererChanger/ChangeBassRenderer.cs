@@ -100,8 +100,8 @@ namespace AudioRendererChanger
       try
       {
         ActiveBass = 255;
-        int middlepart = Conf.GetValueAsInt("audioplayer", "playerId", -1);
-        if (middlepart == 0)
+        int playerId = Conf.GetValueAsInt("audioplayer", "playerId", -1);
+        if (playerId == 0)
         {
           buffering = Conf.GetValueAsInt("audioplayer", "buffering", 5000);
           String audiorenderer = Conf.GetValueAsString("audioplayer", "sounddevice", "Not Setted!");
@@ -142,10 +142,10 @@ namespace AudioRendererChanger
       Settings Conf = new Settings(MediaPortal.Configuration.Config.GetFile(Config.Dir.Config, "MediaPortal.xml"));
       try
       {
-        int middlepart = Conf.GetValueAsInt("audioplayer", "playerId", -1);
-        if (middlepart != 0)
+        int playerId = Conf.GetValueAsInt("audioplayer", "playerId", -1);
+        if (playerId != 0)
         {
-          Logs.ErrorOutput.Error(101, middlepart);
+          Logs.ErrorOutput.Error(101, playerId);
           return "";
         }
       }
