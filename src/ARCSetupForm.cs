@@ -200,8 +200,8 @@ namespace AudioRendererChanger
         this.chkRegBluray.Checked = conf.GetValueAsBool("StoreConfig", "Bluray", true);
         this.chkShowOSD.Checked = conf.GetValueAsBool("General", "ShowOSD", true);
         this.OSDTimeout.Value = (decimal)conf.GetValueAsInt("General", "OSDTimeout", 3000);
-        this.cbxAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "Action", 141);
-        this.cbxBassAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "BassAction", 140);
+        this.cbxAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "Action", (int)Action.ActionType.ACTION_NEXT_BOOKMARK);
+        this.cbxBassAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "BassAction", (int)Action.ActionType.ACTION_PREV_BOOKMARK);
         this.cbLogging.Checked = conf.GetValueAsBool("General", "ExcessiveLogging", false);
         this.rbDSkey.Checked = conf.GetValueAsBool("General", "ChangeDSKey", true);
         this.rbBassKey.Checked = conf.GetValueAsBool("General", "ChangeBassKey", true);

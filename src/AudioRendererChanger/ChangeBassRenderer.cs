@@ -82,7 +82,7 @@ namespace AudioRendererChanger
         }
         configbass = Conf.GetValueAsBool("StoreConfig", "Bass", true);
         ChangeBassKey = Conf.GetValueAsBool("General", "ChangeBassKey",true);
-        action = (MediaPortal.GUI.Library.Action.ActionType)Conf.GetValueAsInt("Gereral", "BassAction", 32);
+        action = (MediaPortal.GUI.Library.Action.ActionType)Conf.GetValueAsInt("Gereral", "BassAction", (int)MediaPortal.GUI.Library.Action.ActionType.ACTION_TOGGLE_SOURCE_DEST);
       }
       catch (Exception)
       {

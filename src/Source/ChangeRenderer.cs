@@ -125,7 +125,7 @@ namespace AudioRendererChanger
 
                     changeKey = xmlreader.GetValueAsBool("General", "ChangeDSKey", true);
 
-                    action = (MediaPortal.GUI.Library.Action.ActionType)xmlreader.GetValueAsInt("Gereral", "Action", 32);
+                    action = (MediaPortal.GUI.Library.Action.ActionType)xmlreader.GetValueAsInt("Gereral", "Action", (int)MediaPortal.GUI.Library.Action.ActionType.ACTION_TOGGLE_SOURCE_DEST);
 
                     ErrorOutput.ExzessiveLogging(xmlreader.GetValueAsBool("General", "ExcessiveLogging", false));
             }
