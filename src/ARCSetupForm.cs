@@ -199,7 +199,7 @@ namespace AudioRendererChanger
         this.chkRegBass.Checked = conf.GetValueAsBool("StoreConfig", "Bass", true);
         this.chkRegBluray.Checked = conf.GetValueAsBool("StoreConfig", "Bluray", true);
         this.chkShowOSD.Checked = conf.GetValueAsBool("General", "ShowOSD", true);
-        this.OSDTimeout.Value = (decimal)conf.GetValueAsInt("General", "OSDTimeout", 3000);
+        this.OSDTimeout.Value = conf.GetValueAsInt("General", "OSDTimeout", 3000);
         this.cbxAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "Action", (int)Action.ActionType.ACTION_NEXT_BOOKMARK);
         this.cbxBassAction.SelectedValue = (Action.ActionType)conf.GetValueAsInt("Gereral", "BassAction", (int)Action.ActionType.ACTION_PREV_BOOKMARK);
         this.cbLogging.Checked = conf.GetValueAsBool("General", "ExcessiveLogging", false);

@@ -255,8 +255,7 @@ namespace AudioRendererChanger
         }
         public int GetWindowId()
         {
-            int id = 6996;
-            return id;
+            return 6996;
         }
         public bool GetHome(out string strButtonText, out string strButtonImage, out string strButtonImageFocus, out string strPictureImage)
         {

@@ -134,7 +134,8 @@ namespace AudioRendererChanger
 
     /// <summary>
     /// called when action is called
-    /// routine that does all the work    /// </summary>
+    /// routine that does all the work
+    /// </summary>
     /// <returns>audiorenderer</returns>
     public static String ChangeRoutine()
     {

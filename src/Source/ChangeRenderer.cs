@@ -754,7 +754,7 @@ namespace AudioRendererChanger
                             Log.WriteLog("regkey imported", LogLevel.Info);
                         }
                         else
-                            Log.WriteLog("Regfile " + regkey[ActiveIndex].ToString() + " does not exist!", LogLevel.Error);
+                            Log.WriteLog("Regfile " + regkey[ActiveIndex] + " does not exist!", LogLevel.Error);
                     }
                     else
                         Log.WriteLog("No regkey for this renderer specified", LogLevel.Error);
