@@ -51,6 +51,7 @@ namespace AudioRendererChanger
       btBassUp.Click += new System.EventHandler(this.btBassUp_Click);
       btDown.Click += new System.EventHandler(this.btDown_Click);
       btBassDown.Click += new System.EventHandler(this.btBassDown_Click);
+      txtHotkey.TextChanged += new System.EventHandler(this.txtHotkey_TextChanged);
     }
 
     private void okButton_Click(object sender, EventArgs e)
@@ -116,7 +117,7 @@ namespace AudioRendererChanger
 
     private void txtHotkey_TextChanged(object sender, EventArgs e)
     {
-      txtHotkey.ToString().ToLower();
+      txtHotkey.Text = txtHotkey.Text.ToLower();
     }
 
     private void ARCSetupForm_Load(object sender, EventArgs e)
@@ -372,6 +373,7 @@ namespace AudioRendererChanger
 
       System.Windows.Forms.DialogResult dialogResult = form.ShowDialog();
       value = textBox.Text;
+      form.Dispose();
       return dialogResult;
     }
   }

@@ -83,7 +83,7 @@ namespace AudioRendererChanger.Tests
                 Select(form, "lstBassDevices", 0);
                 Click(form, "btBassDown");
                 DoubleClick(form, "selectedRenderers", 0, 3);
-                Find<TextBox>(form, "txtHotkey").Text = "m";
+                Find<TextBox>(form, "txtHotkey").Text = "M";
                 Find<CheckBox>(form, "chkShift").Checked = true;
                 Find<RadioButton>(form, "rbBassAction").Checked = true;
                 Find<ComboBox>(form, "cbxBassAction").SelectedValue = MediaPortal.GUI.Library.Action.ActionType.ACTION_TOGGLE_SOURCE_DEST;
