@@ -624,6 +624,7 @@ namespace AudioRendererChanger
 
                         Log.WriteLog("Restarting Graph...", LogLevel.Info);
                         ic.Run();
+                        Marshal.ReleaseComObject(tmpGraph);
                     }
                 }
                 catch
@@ -642,6 +643,7 @@ namespace AudioRendererChanger
 			IBaseFilter NewBaseFilter = null;
 			IPin DelOutPin = null;
 			IPin NewInPin = null;
+			IPin ConnectedPin = null;
 
             IGraphBuilder tmpGraph = (IGraphBuilder)DSGraphGrabber.ConnectToRemoteGraph();
 			if(tmpGraph == null)
@@ -650,83 +652,93 @@ namespace AudioRendererChanger
 				return -1;
 			}
 
-			if(ActualRenderer == null || ActualRenderer == "")
-			{
-				Log.WriteLog("The actual renderer is not setted!", LogLevel.Error);
-				return -1;
-			}
-			if(NewRenderer == null || NewRenderer == "")
-			{
-				Log.WriteLog("The new renderer is not setted", LogLevel.Error);
-				return -1;
-			}
-
-			Fehler = tmpGraph.FindFilterByName(ActualRenderer, out DelBaseFilter);
-			if(Fehler != 0 || DelBaseFilter == null)
-			{
-				Log.WriteLog("Actual renderer not found in graph!", LogLevel.Error);
-				return -1;
-			}
-
-            //Graph stoppen
-            IMediaControl ic = tmpGraph as IMediaControl;
             try
             {
-                Log.WriteLog("Stopping graph for manipulation", LogLevel.Info);
-                ic.Stop();
-            }
-            catch
-            {
-				return -1;
-            }
+				if(ActualRenderer == null || ActualRenderer == "")
+				{
+					Log.WriteLog("The actual renderer is not setted!", LogLevel.Error);
+					return -1;
+				}
+				if(NewRenderer == null || NewRenderer == "")
+				{
+					Log.WriteLog("The new renderer is not setted", LogLevel.Error);
+					return -1;
+				}
 
-			NewBaseFilter = DirectShowUtil.AddAudioRendererToGraph(tmpGraph, NewRenderer, true);
-			if(NewBaseFilter == null)
-			{
-				Log.WriteLog("New audio renderer couldn't be added to graph!", LogLevel.Error);
-				return -1;
-			}
+				Fehler = tmpGraph.FindFilterByName(ActualRenderer, out DelBaseFilter);
+				if(Fehler != 0 || DelBaseFilter == null)
+				{
+					Log.WriteLog("Actual renderer not found in graph!", LogLevel.Error);
+					return -1;
+				}
+
+                //Graph stoppen
+                IMediaControl ic = tmpGraph as IMediaControl;
+                try
+                {
+                    Log.WriteLog("Stopping graph for manipulation", LogLevel.Info);
+                    ic.Stop();
+                }
+                catch
+                {
+					return -1;
+                }
+
+				NewBaseFilter = DirectShowUtil.AddAudioRendererToGraph(tmpGraph, NewRenderer, true);
+				if(NewBaseFilter == null)
+				{
+					Log.WriteLog("New audio renderer couldn't be added to graph!", LogLevel.Error);
+					return -1;
+				}
             
-            //Gebe den Pin des Renderers im Graph zurück
-            Fehler = DelBaseFilter.FindPin("Audio Input pin (rendered)", out DelOutPin);
-            if (Fehler != 0 || DelOutPin == null)
-            {
-                Log.WriteLog("Input-pin of old renderer not found!", LogLevel.Error);
-                return -1;
+                //Gebe den Pin des Renderers im Graph zurück
+                Fehler = DelBaseFilter.FindPin("Audio Input pin (rendered)", out DelOutPin);
+                if (Fehler != 0 || DelOutPin == null)
+                {
+                    Log.WriteLog("Input-pin of old renderer not found!", LogLevel.Error);
+                    return -1;
+                }
+
+				Fehler = NewBaseFilter.FindPin("Audio Input pin (rendered)", out NewInPin);
+				if(Fehler != 0 || NewInPin == null)
+				{
+					Log.WriteLog("Input-pin of new renderer not found!", LogLevel.Error);
+					return -1;
+				}
+
+                //Trenne die Verbindung zwischen Decoder und Renderer
+                Fehler = DelOutPin.ConnectedTo(out ConnectedPin);
+                if(Fehler != 0 || ConnectedPin == null)
+                {
+                    Log.WriteLog("Connection to audio codec of old renderer not found!", LogLevel.Error);
+                    return -1;
+                }
+
+                Fehler = tmpGraph.RemoveFilter(DelBaseFilter);
+                if(Fehler != 0)
+                {
+                    Log.WriteLog("Old renderer could not be removed!", LogLevel.Error);
+                    return -1;
+                }
+
+                Fehler = tmpGraph.Connect(ConnectedPin, NewInPin);
+                if(Fehler != 0)
+                {
+                    Log.WriteLog("Connection of new renderer to audio codec failed!", LogLevel.Error);
+                    return -1;
+                }
+
+                return 0;
             }
-
-			Fehler = NewBaseFilter.FindPin("Audio Input pin (rendered)", out NewInPin);
-			if(Fehler != 0 || NewInPin == null)
-			{
-				Log.WriteLog("Input-pin of new renderer not found!", LogLevel.Error);
-				return -1;
-			}
-
-            IPin ConnectedPin = null;
-
-            //Trenne die Verbindung zwischen Decoder und Renderer
-            Fehler = DelOutPin.ConnectedTo(out ConnectedPin);
-            if(Fehler != 0 || ConnectedPin == null)
+            finally
             {
-                Log.WriteLog("Connection to audio codec of old renderer not found!", LogLevel.Error);
-                return -1;
+                if (ConnectedPin != null) Marshal.ReleaseComObject(ConnectedPin);
+                if (NewInPin != null) Marshal.ReleaseComObject(NewInPin);
+                if (DelOutPin != null) Marshal.ReleaseComObject(DelOutPin);
+                if (NewBaseFilter != null) Marshal.ReleaseComObject(NewBaseFilter);
+                if (DelBaseFilter != null) Marshal.ReleaseComObject(DelBaseFilter);
+                Marshal.ReleaseComObject(tmpGraph);
             }
-
-            Fehler = tmpGraph.RemoveFilter(DelBaseFilter);
-            if(Fehler != 0)
-            {
-                Log.WriteLog("Old renderer could not be removed!", LogLevel.Error);
-                return -1;
-            }
-
-            Fehler = tmpGraph.Connect(ConnectedPin, NewInPin);
-            if(Fehler != 0)
-            {
-                Log.WriteLog("Connection of new renderer to audio codec failed!", LogLevel.Error);
-                return -1;
-            }
-
-            return 0;
         }
 
         public static void ChangeRegkey()
@@ -749,6 +761,7 @@ namespace AudioRendererChanger
                             Log.WriteLog("Starting regedit " + regeditprocess.StartInfo.Arguments, LogLevel.Info);
                             regeditprocess.Start();
                             regeditprocess.WaitForExit();
+                            regeditprocess.Dispose();
                             System.Threading.Thread.Sleep(1000);
 
                             Log.WriteLog("regkey imported", LogLevel.Info);
