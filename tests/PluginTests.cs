@@ -62,6 +62,23 @@ namespace AudioRendererChanger.Tests
         }
 
         [Fact]
+        public void Restart_HandlesAKeyOnceAndNoneAfterStop()
+        {
+            var host = new PluginHost(Renderers("General/ShowOSD=no"), AllOn("R1"));
+            MediaPortal.Configuration.Config.Folder = host.Folder;
+            IPlugin plugin = new AudioRendererChanger();
+            plugin.Start();
+            plugin.Stop();
+            plugin.Start();
+            GUIWindowManager.OnAction(new Action(Action.ActionType.ACTION_KEY_PRESSED, new Key('k', 0)));
+            Assert.Equal(new[] { "R2", "R2", "R2", "R2" }, host.AudioRenderers());
+
+            plugin.Stop();
+            GUIWindowManager.OnAction(new Action(Action.ActionType.ACTION_KEY_PRESSED, new Key('k', 0)));
+            Assert.Equal(new[] { "R2", "R2", "R2", "R2" }, host.AudioRenderers());
+        }
+
+        [Fact]
         public void Action_ChangesTheRendererInsteadOfTheKey()
         {
             var host = new PluginHost(Renderers("General/ChangeDSKey=no", "Gereral/Action=141"), AllOn("R1"));

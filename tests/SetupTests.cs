@@ -13,19 +13,22 @@ namespace AudioRendererChanger.Tests
     public class SetupTests
     {
         /// <summary>
-        /// Opens the dialog as MediaPortal's configuration does, hands it to the user and returns when it is closed.
+        /// Opens the dialog as MediaPortal's configuration does, hands it to the user and returns it when it is closed.
         /// </summary>
-        static void Setup(PluginHost host, Action<Form> user)
+        static Form Setup(PluginHost host, Action<Form> user)
         {
             Config.Folder = host.Folder;
+            Form dialog = null;
             EventHandler idle = null;
             idle = (sender, e) =>
             {
                 Application.Idle -= idle;
-                user(Application.OpenForms.Cast<Form>().Single(form => form is ARCSetupForm));
+                dialog = Application.OpenForms.Cast<Form>().Single(form => form is ARCSetupForm);
+                user(dialog);
             };
             Application.Idle += idle;
             ((ISetupForm)new AudioRendererChanger()).ShowPlugin();
+            return dialog;
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -101,7 +104,7 @@ namespace AudioRendererChanger.Tests
             }
             Assert.Contains("<section name=\"Gereral\">", saved);
 
-            Setup(host, form =>
+            Form dialog = Setup(host, form =>
             {
                 Assert.Equal(renderers, Rows(form, "selectedRenderers"));
                 Assert.Equal(devices, Rows(form, "lstBassDevices"));
@@ -111,6 +114,7 @@ namespace AudioRendererChanger.Tests
                 Assert.False(Find<CheckBox>(form, "chkRegVideos").Checked);
                 Click(form, "cancelButton");
             });
+            Assert.True(dialog.IsDisposed);
         }
 
         [Fact]

@@ -238,7 +238,7 @@ namespace AudioRendererChanger
 
         void IPlugin.Stop()
         {
-
+            GUIWindowManager.OnNewAction -= new OnActionHandler(OnKeyPress);
         }
 
         public bool CanEnable()
@@ -285,6 +285,7 @@ namespace AudioRendererChanger
         {
             Form ARCSetup = new ARCSetupForm();
             ARCSetup.ShowDialog();
+            ARCSetup.Dispose();
         }
 
         #endregion

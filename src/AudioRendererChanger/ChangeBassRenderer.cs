@@ -301,6 +301,7 @@ namespace AudioRendererChanger
         ApiSuccess = Un4seen.Bass.Bass.BASS_SetDevice(index);
         ApiSuccess = Un4seen.Bass.Bass.BASS_ChannelSetDevice(current_stream, index);
       }
+      if (ApiSuccess) { success = 0; }
       return success;
     }
 
@@ -323,6 +324,7 @@ namespace AudioRendererChanger
         ApiSuccess = Un4seen.Bass.Bass.BASS_SetDevice(index);
         ApiSuccess = Un4seen.Bass.Bass.BASS_ChannelSetDevice(current_stream, index);
       }
+      if (ApiSuccess) { success = 0; }
       return success;
     }
     
@@ -375,6 +377,7 @@ namespace AudioRendererChanger
               p.StartInfo.Arguments = "/s " + @"""" + alterpfad + @"""";
               p.Start();
               p.WaitForExit();
+              p.Dispose();
               Thread.Sleep(1000);
             }
           }
