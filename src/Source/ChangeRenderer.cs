@@ -832,6 +832,7 @@ namespace AudioRendererChanger
                     if (tmpGraph.FindFilterByName(updatecodec[i].ToString(), out foundfilter) == 0)
                     {
                         codecname = updatecodec[i].ToString();
+                        if (codecfilter != null) Marshal.ReleaseComObject(codecfilter);
                         codecfilter = foundfilter;
                     }
                 }
@@ -887,6 +888,7 @@ namespace AudioRendererChanger
                 Log.WriteLog("Adding new audio codec to graph", LogLevel.Info);
                 DirectShowUtil.AddFilterToGraph(tmpGraph, codecname);
 
+                if (codecfilter != null) Marshal.ReleaseComObject(codecfilter);
                 hr = tmpGraph.FindFilterByName(codecname, out codecfilter);
                 if (hr != 0)
                 {
@@ -928,6 +930,12 @@ namespace AudioRendererChanger
                 {
                     Log.WriteLog("Could not restarting the graph!", LogLevel.Error);
                 }
+
+                foreach (IBaseFilter filter in GraphFilters)
+                    Marshal.ReleaseComObject(filter);
+                foreach (object comObject in new object[] { DelTmpOutPin, DelInPin, DelOutPin, DelOutDecoderPin, DelInRendererPin, rendererfilter, codecfilter, tmpGraph })
+                    if (comObject != null)
+                        Marshal.ReleaseComObject(comObject);
             }
             else
             {

@@ -20,13 +20,12 @@ namespace AudioRendererChanger
         /// </summary>
         public static object ConnectToRemoteGraph()
         {
+            IRunningObjectTable rot = null;
+            IBindCtx bindCtx = null;
+            IEnumMoniker monikers = null;
+            IMoniker[] moniker = new IMoniker[1];
             try
             {
-                IRunningObjectTable rot;
-                IBindCtx bindCtx;
-                IEnumMoniker monikers;
-                IMoniker[] moniker = new IMoniker[1];
-
                 if (GetRunningObjectTable(0, out rot) != 0 || CreateBindCtx(0, out bindCtx) != 0)
                 {
                     return null;
@@ -40,12 +39,20 @@ namespace AudioRendererChanger
                     {
                         object graph;
                         rot.GetObject(moniker[0], out graph);
+                        Marshal.ReleaseComObject(moniker[0]);
                         return graph;
                     }
+                    Marshal.ReleaseComObject(moniker[0]);
                 }
             }
             catch (Exception) // No Running Object Table: ole32 exists only on Windows
             {
+            }
+            finally
+            {
+                if (monikers != null) Marshal.ReleaseComObject(monikers);
+                if (bindCtx != null) Marshal.ReleaseComObject(bindCtx);
+                if (rot != null) Marshal.ReleaseComObject(rot);
             }
             return null;
         }
